@@ -1,0 +1,4 @@
+// Stand-in for the Volo.Abp framework.
+namespace Volo.Abp.Auditing;
+
+public interface IAuditingEnabled;

@@ -1,0 +1,7 @@
+// Stand-in for the Volo.Abp framework.
+namespace Volo.Abp.MultiTenancy;
+
+public interface IMultiTenant
+{
+    Guid? TenantId { get; }
+}
