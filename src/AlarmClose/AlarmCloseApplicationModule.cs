@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.AlarmClose;
+
+public class AlarmCloseApplicationModule : AbpModule;

@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.GasConsumption;
+
+public class GasConsumptionDomainModule : AbpModule;

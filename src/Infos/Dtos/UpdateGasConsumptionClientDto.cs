@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.GasConsumption.Infos.Dtos;
+
+public class UpdateGasConsumptionClientDto : CreateGasConsumptionClientDto;

@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.GasConsumption.Infos;
+
+public class GasConsumptionClientRepository : InMemoryRepository<GasConsumptionClient>, IGasConsumptionClientRepository;

@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.GasConsumption.Infos;
+
+public interface IGasConsumptionClientRepository : IRepository<GasConsumptionClient, Guid>;

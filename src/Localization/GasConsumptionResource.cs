@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.GasConsumption.Localization;
+
+public class GasConsumptionResource;

@@ -1,0 +1,6 @@
+namespace Zalvotia.Ics.GasConsumption.Records.Dtos;
+
+public class GasConsumptionPlanDto : CreateGasConsumptionPlanDto
+{
+    public Guid Id { get; set; }
+}

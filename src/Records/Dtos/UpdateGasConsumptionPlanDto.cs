@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.GasConsumption.Records.Dtos;
+
+public class UpdateGasConsumptionPlanDto : CreateGasConsumptionPlanDto;

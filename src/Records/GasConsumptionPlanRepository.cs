@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.GasConsumption.Records;
+
+public class GasConsumptionPlanRepository : InMemoryRepository<GasConsumptionPlan>, IGasConsumptionPlanRepository;

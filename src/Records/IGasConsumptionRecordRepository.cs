@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.GasConsumption.Records;
+
+public interface IGasConsumptionRecordRepository : IRepository<GasConsumptionRecord, Guid>;
